@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using Newtonsoft.Json;
 
@@ -10,7 +11,7 @@ namespace zentavel.qj.anzhuang
         /// <summary>
         /// IP地址
         /// </summary>
-        private static string ip = "http://203.0.113.10:8089";
+        private static string ip = ConfigurationManager.AppSettings["ip"] ?? "http://203.0.113.10:8089";
         public static string SendSms(string phone, string no)
         {
 
