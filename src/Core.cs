@@ -20,8 +20,10 @@ namespace zentavel.qj.anzhuang
             {
                 return null;
             }
-            var reader = new StreamReader(result);
-            return reader.ReadToEnd().Decode();
+            using (var reader = new StreamReader(result))
+            {
+                return reader.ReadToEnd().Decode();
+            }
         }
 
         public static string InsertSAA1ForZhuChe(string saa01,string saa06, string saa08, string saa09, string saa27, string saa24,  string saa25)
@@ -31,8 +33,10 @@ namespace zentavel.qj.anzhuang
             {
                 return null;
             }
-            var reader = new StreamReader(result);
-            return reader.ReadToEnd().Decode().ToString();
+            using (var reader = new StreamReader(result))
+            {
+                return reader.ReadToEnd().Decode().ToString();
+            }
         }
 
         public static string GetSAA1BySAA09(string saa09)
@@ -43,8 +47,10 @@ namespace zentavel.qj.anzhuang
             {
                 return null;
             }
-            var reader = new StreamReader(result);
-            return reader.ReadToEnd().Decode().ToString();
+            using (var reader = new StreamReader(result))
+            {
+                return reader.ReadToEnd().Decode().ToString();
+            }
         }
 
 
@@ -57,8 +63,10 @@ namespace zentavel.qj.anzhuang
             {
                 return null;
             }
-            var reader = new StreamReader(result);
-            return FromJson<List<GAX1>>(reader.ReadToEnd().Decode());
+            using (var reader = new StreamReader(result))
+            {
+                return FromJson<List<GAX1>>(reader.ReadToEnd().Decode());
+            }
         }
 
 

@@ -46,6 +46,7 @@ namespace zentavel.qj.anzhuang
                 req.ContentLength = postData.Length;
                 Stream reqStream = req.GetRequestStream();
                 reqStream.Write(postData, 0, postData.Length);
+                reqStream.Close();
                 HttpWebResponse myResponse = (HttpWebResponse)req.GetResponse();
                 using (StreamReader reader = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
                 {
@@ -70,6 +71,7 @@ namespace zentavel.qj.anzhuang
                 req.ContentLength = buffer.Length;
                 Stream reqStream = req.GetRequestStream();
                 reqStream.Write(buffer, 0, buffer.Length);
+                reqStream.Close();
                 HttpWebResponse myResponse = (HttpWebResponse)req.GetResponse();
                 using (StreamReader reader = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
                 {
