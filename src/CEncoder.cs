@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 
@@ -53,8 +52,7 @@ namespace zentavel.qj.anzhuang
                 byte[] conv = new byte[str.Length / 2];
                 for (int i = 0; i < str.Length / 2; i++)
                 {
-                    int t = Convert.ToInt32(str.Substring(i * 2, 2), 16);
-                    conv[i] = (byte)t;
+                    conv[i] = (byte)Convert.ToInt32(str.Substring(i * 2, 2), 16);
                 }
                 MemoryStream mss = new MemoryStream();
                 CryptoStream cs = new CryptoStream(mss, dp.CreateDecryptor(), CryptoStreamMode.Write);
