@@ -19,11 +19,9 @@ namespace zentavel.qj.anzhuang
                 //发送并接受http请求响应
                 WebResponse myWebResponse = myWebRequest.GetResponse();
 
-                Stream ReceiveStream = myWebResponse.GetResponseStream();
-
-                return ReceiveStream;
+                return myWebResponse.GetResponseStream();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }
@@ -42,18 +40,18 @@ namespace zentavel.qj.anzhuang
                 req.Method = "post";
                 req.Accept = "text/html, application/xhtml+xml, */*";
                 req.ContentType = "application/x-www-form-urlencoded";
-                byte[] postData = System.Text.Encoding.GetEncoding("GB2312").GetBytes(strPostdata);
+                byte[] postData = Encoding.GetEncoding("GB2312").GetBytes(strPostdata);
                 req.ContentLength = postData.Length;
                 Stream reqStream = req.GetRequestStream();
                 reqStream.Write(postData, 0, postData.Length);
                 reqStream.Close();
-                HttpWebResponse myResponse = (HttpWebResponse)req.GetResponse();
+                WebResponse myResponse = req.GetResponse();
                 using (StreamReader reader = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
                 {
-                    return reader.ReadToEnd();;
+                    return reader.ReadToEnd();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }
@@ -72,13 +70,13 @@ namespace zentavel.qj.anzhuang
                 Stream reqStream = req.GetRequestStream();
                 reqStream.Write(buffer, 0, buffer.Length);
                 reqStream.Close();
-                HttpWebResponse myResponse = (HttpWebResponse)req.GetResponse();
+                WebResponse myResponse = req.GetResponse();
                 using (StreamReader reader = new StreamReader(myResponse.GetResponseStream(), Encoding.UTF8))
                 {
                     return CEncoder.Decode(reader.ReadToEnd());
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return null;
             }
