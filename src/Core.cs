@@ -35,7 +35,7 @@ namespace zentavel.qj.anzhuang
             }
             using (var reader = new StreamReader(result))
             {
-                return reader.ReadToEnd().Decode().ToString();
+                return reader.ReadToEnd().Decode();
             }
         }
 
@@ -49,7 +49,7 @@ namespace zentavel.qj.anzhuang
             }
             using (var reader = new StreamReader(result))
             {
-                return reader.ReadToEnd().Decode().ToString();
+                return reader.ReadToEnd().Decode();
             }
         }
 
